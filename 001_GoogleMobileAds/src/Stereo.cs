@@ -1,0 +1,30 @@
+/*
+ * Music picker spawned by OvalOfficeController.OnStereo. OnPlay switches the main camera's
+ * AudioSource to track i, then closes the picker and unlocks the controller's clicks.
+ */
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Stereo : MonoBehaviour
+{
+
+    public List<AudioClip> Music = new List<AudioClip>();
+    private AudioSource a;
+
+    // Use this for initialization
+    void Start()
+    {
+        a = Camera.main.GetComponent<AudioSource>();
+    }
+
+    public void OnPlay(int i)
+    {
+
+        a.Stop();
+        a.clip = Music[i];
+        a.Play();
+
+        Destroy(gameObject);
+        OvalOfficeController.OOC.ToggleIsClickable();
+    }
+}
