@@ -59,6 +59,7 @@ public class Menu : MonoBehaviour {
     }
     public void OnShare()
     {
+        GetComponent<Share>().ShareGameRemote();
     }
 
 }

@@ -471,12 +471,13 @@ public class OvalOfficeController : MonoBehaviour
     public void OnGym()
     {
         ToggleIsClickable();
-        TakeAction.SetActive(false);
+        CurObj.SetActive(false);
         GameObject nwsp = Instantiate(Gym);
    }
 
     public void OnShare()
     {
+        GetComponent<Share>().ShareScreen();
     }
 
     /// <summary>
