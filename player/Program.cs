@@ -28,8 +28,9 @@ public static class Player
                 for (double end = Engine.Now + double.Parse(rest) - 1e-6; Engine.Now < end && !Engine.Ended;) Engine.Frame();
                 continue;
             }
-            if (command == "press") Press(rest);
-            else if (command == "type") Type(rest);
+            Action act = null;
+            if (command == "press") act = () => Press(rest);
+            else if (command == "type") act = () => Type(rest);
             else if (command == "click")
             {
                 var p = rest == "" ? new[] { Screen.width / 2f, Screen.height / 2f } : rest.Split(' ').Select(float.Parse).ToArray();
@@ -41,7 +42,7 @@ public static class Player
                 foreach (var g in Engine.Objects.Where(g => g.transform.parent is null).ToList()) Show(g.transform, 0);
             }
             else Console.WriteLine("unknown command " + command);
-            Engine.Frame();
+            Engine.Frame(act);
         }
         Engine.Quit();
     }

@@ -96,13 +96,15 @@ namespace UnityEngine
             g.transform.parent?.children.Remove(g.transform);
         }
 
-        public static void Frame()
+        // A frame; the player's input, such as a click on a button, is handled after Start, as the engine's event system does.
+        public static void Frame(Action input = null)
         {
             int rate = Application.targetFrameRate > 0 ? Application.targetFrameRate : 30;
             Time.deltaTime = 1f / rate;
             Now += 1.0 / rate;
             var live = Active().Reverse().SelectMany(g => g.components).ToList();
             foreach (var c in live) if (!c.started && c.gameObject.activeInHierarchy) { c.started = true; Send(c, "Start"); }
+            if (input != null) Call(input);
             foreach (var c in live) if (c.started && c.gameObject.activeInHierarchy) Send(c, "Update");
             Timers.RemoveAll(t => t.b.Dead);
             foreach (var t in Timers) if (!t.b.gameObject.activeInHierarchy) t.due += Time.deltaTime;
