@@ -42,7 +42,7 @@ public class StartTests
     {
         string dir = Play.Save(new DateTime(2017, 1, 24, 15, 30, 0), 40, 5, 80, 20, 2);
         string output = Play.Run("wait 2.1\npress Continue\nwait 0.1\nshow\n", dir);
-        Assert.Contains("Clock \"Tuesday,January 24 2017 15:30 PM \"", output);
+        Assert.Contains("Clock \"Tuesday,January 24 2017 03:30 PM \"", output);
         Assert.Equal(40, OvalOfficeController.OOC.ApprovalRating);
         Assert.Equal(80, OvalOfficeController.OOC.Health);
         Assert.Equal(2, OvalOfficeController.OOC.day);

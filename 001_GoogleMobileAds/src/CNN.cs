@@ -26,7 +26,7 @@ public class CNN : MonoBehaviour {
         transform.localScale = new Vector3(1.1632f, 2.02f, 2.405784f);
         transform.SetSiblingIndex(1);
         TrumpTweetText.text = Handle.GetComponent<ComputerController>().TwitterText.text;
-        TimeStamp.text = Camera.main.GetComponent<Manager>().DT.ToString("MMM dd yyyy HH:mm tt");
+        TimeStamp.text = Camera.main.GetComponent<Manager>().DT.ToString("MMM dd yyyy hh:mm tt");
         AdsController._AdsController.HideComputerBanners();
         Invoke("EnableClose", 10f);
     }

@@ -90,6 +90,7 @@ public class Gym : MonoBehaviour {
     {
         RyanText.text = s;
         OvalOfficeController.OOC.DecreaseStress(5);
+        CancelInvoke("OnPissOffSenate");
         InvokeRepeating("OnPissOffSenate", 0, .25f);
         CancelInvoke("ReturnToChatter");
         Invoke("ReturnToChatter", 2f);

@@ -35,7 +35,7 @@ public class Manager : MonoBehaviour {
 
     void UpdateTimer()
     {
-        string sdt = DT.ToString("dddd,MMMM dd yyyy HH:mm tt ", CultureInfo.InvariantCulture);
+        string sdt = DT.ToString("dddd,MMMM dd yyyy hh:mm tt ", CultureInfo.InvariantCulture);
 
         Timer.text = sdt;
     }
@@ -76,7 +76,7 @@ public class Manager : MonoBehaviour {
         {
             DT = DT.AddDays(1);
             OvalOfficeController.OOC.day++;
-            DT = new DateTime(2017, DT.Month, DT.Day, 9, 0, 0, CultureInfo.InvariantCulture.Calendar);
+            DT = new DateTime(DT.Year, DT.Month, DT.Day, 9, 0, 0, CultureInfo.InvariantCulture.Calendar);
             File.WriteAllText(Application.persistentDataPath + "/CurrentTime", DT.ToBinary().ToString());
             OvalOfficeController.OOC.IncreaseHealth(10);
             OvalOfficeController.OOC.DecreaseStress(OvalOfficeController.OOC.Stress * .75f);
@@ -94,7 +94,7 @@ public class Manager : MonoBehaviour {
         if (DT.DayOfWeek == DayOfWeek.Monday)
         {
 
-            DT = new DateTime(2017, DT.Month, DT.Day, 9, 0, 0, CultureInfo.InvariantCulture.Calendar);
+            DT = new DateTime(DT.Year, DT.Month, DT.Day, 9, 0, 0, CultureInfo.InvariantCulture.Calendar);
             File.WriteAllText(Application.persistentDataPath + "/CurrentTime", DT.ToBinary().ToString());
 
         }   

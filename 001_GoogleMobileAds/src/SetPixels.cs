@@ -40,8 +40,8 @@ public class SetPixels : MonoBehaviour
                 Debug.Log(hit.point);
                 Texture2D new2D = hit.transform.GetComponent<Image>().mainTexture as Texture2D;
                 // Hit coordinates are scaled by 25 and 20 into pixel offsets, so a hit at (2, 3)
-                // writes from pixel (50, 60).
-                new2D.SetPixels((int)(hit.point.x * 25), (int)(hit.point.y * 20), 10, 10, cols);
+                // writes from pixel (50, 60); the block is kept inside the texture.
+                new2D.SetPixels(Mathf.Clamp((int)(hit.point.x * 25), 0, new2D.width - 10), Mathf.Clamp((int)(hit.point.y * 20), 0, new2D.height - 10), 10, 10, cols);
                 new2D.Apply();
                 Rect rec = new Rect(0, 0, new2D.width, new2D.height);
                 hit.transform.GetComponent<Image>().sprite = Sprite.Create(new2D, rec, new Vector2(0.5f, 0.5f), 100);

@@ -41,6 +41,7 @@ public class Share : MonoBehaviour
         screenTexture.Apply();
 
         byte[] dataToSave = screenTexture.EncodeToPNG();
+        Destroy(screenTexture);
 
         if (!System.IO.Directory.Exists(System.IO.Path.Combine(Application.persistentDataPath, "Screenshots")))
         {

@@ -64,6 +64,7 @@ namespace UnityEngine
         public static float Log(float f) => (float)Math.Log(f);
         public static float Sin(float f) => (float)Math.Sin(f);
         public static float Pow(float f, float p) => (float)Math.Pow(f, p);
+        public static int Clamp(int value, int min, int max) => Math.Clamp(value, min, max);
     }
 
     public static class Debug
