@@ -45,7 +45,7 @@ public class AdsController : MonoBehaviour {
         return banner;
     }
 
-    public void RequesMenuBanners()
+    public void RequestMenuBanners()
     {
         MenuTopBanner = RequestBanner(MenuTopBanner, MenuTopBannerId, AdPosition.Top);
         MenuBottomBanner = RequestBanner(MenuBottomBanner, MenuBottomBannerId, AdPosition.Bottom);
@@ -97,7 +97,7 @@ public class AdsController : MonoBehaviour {
         Interstitial.LoadAd(new AdRequest.Builder().Build());
     }
 
-    public void ShoWInterstitial()
+    public void ShowInterstitial()
     {
         if (Interstitial.IsLoaded())
         {

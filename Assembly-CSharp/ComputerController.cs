@@ -41,7 +41,7 @@ public class ComputerController : MonoBehaviour {
             ApprovalText.text = "Approval Rating\n" + "%" + OvalOfficeController.OOC.ApprovalRating.ToString();
         }
 
-        InvokeRepeating("TrumpHeatlhUpdate", 5, 5);
+        InvokeRepeating("TrumpHealthUpdate", 5, 5);
     }
 
     private void OnEnable()
@@ -76,7 +76,7 @@ public class ComputerController : MonoBehaviour {
     {
         AdsController._AdsController.HideComputerBanners();
         Destroy(gameObject);
-        AdsController._AdsController.ShoWInterstitial();
+        AdsController._AdsController.ShowInterstitial();
     }
 
     private void OnDestroy()
@@ -126,7 +126,7 @@ public class ComputerController : MonoBehaviour {
         GetComponent<AudioSource>().Stop();
     }
 
-    void TrumpHeatlhUpdate()
+    void TrumpHealthUpdate()
     {
         OvalOfficeController.OOC.Score += Mathf.Log(OvalOfficeController.OOC.ApprovalRating);
         OvalOfficeController.OOC.IncreaseStress(OvalOfficeController.OOC.Stress * .1f + 1);

@@ -54,7 +54,7 @@ public class Gym : MonoBehaviour {
     {
         Destroy(this.gameObject);
         Handle.SetActive(true);
-        AdsController._AdsController.ShoWInterstitial();
+        AdsController._AdsController.ShowInterstitial();
         AS.Play();
     }
 

@@ -15,7 +15,7 @@ public class Menu : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        AdsController._AdsController.RequesMenuBanners();
+        AdsController._AdsController.RequestMenuBanners();
         AdsController._AdsController.RequestComputerBanners();
 
         AdsController._AdsController.HideComputerBanners();

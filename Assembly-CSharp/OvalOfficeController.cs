@@ -88,7 +88,7 @@ public class OvalOfficeController : MonoBehaviour
     void Start()
     {
         // Asks the ads controller for an interstitial at scene start, ahead of the
-        // ShoWInterstitial calls made when a day or a speech ends.
+        // ShowInterstitial calls made when a day or a speech ends.
         AdsController._AdsController.RequestInterstitial();
 
         OOC = this;
@@ -128,7 +128,7 @@ public class OvalOfficeController : MonoBehaviour
         RussiaCounter = 3;
 
         //set repeating health function
-        InvokeRepeating("TrumpHeatlhUpdate", 10, 10f);
+        InvokeRepeating("TrumpHealthUpdate", 10, 10f);
 
     }
 
@@ -323,7 +323,7 @@ public class OvalOfficeController : MonoBehaviour
             }
             else
             {
-                AdsController._AdsController.ShoWInterstitial();
+                AdsController._AdsController.ShowInterstitial();
                 Camera.main.GetComponent<Manager>().NextDay();
             }
         }
@@ -504,7 +504,7 @@ public class OvalOfficeController : MonoBehaviour
     /// 3.93. Stress then grows by 15 percent plus 10, so 20 becomes 33, and health drops by a tenth
     /// of the new stress, here 3.3.
     /// </summary>
-    private void TrumpHeatlhUpdate()
+    private void TrumpHealthUpdate()
     {
         Score += Mathf.Log(ApprovalRating+1);
         IncreaseStress((Stress*0.15f)+10f);

@@ -43,7 +43,7 @@ public class RussiaEscape : MonoBehaviour
     }
     public void GoToMenu()
     {
-        AdsController._AdsController.ShoWInterstitial();
+        AdsController._AdsController.ShowInterstitial();
         SceneManager.LoadScene("Menu");
     }
 }

@@ -97,7 +97,7 @@ public class conference : MonoBehaviour
             OvalOfficeController.OOC.DecreaseStress(OvalOfficeController.OOC.Stress * (0.75f));
             OvalOfficeController.OOC.DecreaseApprovalRating(3f);
             Destroy(gameObject);
-            AdsController._AdsController.ShoWInterstitial();
+            AdsController._AdsController.ShowInterstitial();
             Handle.SetActive(true);
             a.Play();
         }
