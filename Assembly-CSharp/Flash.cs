@@ -4,8 +4,7 @@ public class Flash : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        float n = Random.Range(0f,.5f);
-        Invoke("FlashOn",n);
+        Invoke("FlashOn", Random.Range(0f, .5f));
 
     }
 	
@@ -18,8 +17,7 @@ public class Flash : MonoBehaviour {
     void FlashOff()
     {
         GetComponent<Light>().intensity = 0;
-        float n = Random.Range(0f, .5f);
-        Invoke("FlashOn", n);
+        Invoke("FlashOn", Random.Range(0f, .5f));
 
     }
 

@@ -15,8 +15,7 @@ public class Manager : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        long temp = Convert.ToInt64(File.ReadAllText(Application.persistentDataPath + "/CurrentTime"));
-        DT = DateTime.FromBinary(temp);
+        DT = DateTime.FromBinary(Convert.ToInt64(File.ReadAllText(Application.persistentDataPath + "/CurrentTime")));
         UpdateTimer();
         InvokeRepeating("TimePass", 1f, 0.25f);
         SpeedMultiplier = 1;
@@ -35,9 +34,7 @@ public class Manager : MonoBehaviour {
 
     void UpdateTimer()
     {
-        string sdt = DT.ToString("dddd,MMMM dd yyyy hh:mm tt ", CultureInfo.InvariantCulture);
-
-        Timer.text = sdt;
+        Timer.text = DT.ToString("dddd,MMMM dd yyyy hh:mm tt ", CultureInfo.InvariantCulture);
     }
 
     public void StopTime()

@@ -460,7 +460,7 @@ public class OvalOfficeController : MonoBehaviour
         if(isClickable)
         {
             ToggleIsClickable();
-            GameObject nwsp = Instantiate(Servant);
+            Instantiate(Servant);
         }
     }
 
@@ -472,7 +472,7 @@ public class OvalOfficeController : MonoBehaviour
     {
         ToggleIsClickable();
         CurObj.SetActive(false);
-        GameObject nwsp = Instantiate(Gym);
+        Instantiate(Gym);
    }
 
     public void OnShare()
@@ -520,7 +520,7 @@ public class OvalOfficeController : MonoBehaviour
         if (isClickable)
         {
             ToggleIsClickable();
-            GameObject noti = Instantiate(Weekend);
+            Instantiate(Weekend);
         }
     }
 

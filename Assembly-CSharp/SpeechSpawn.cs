@@ -18,7 +18,7 @@ public class SpeechSpawn : MonoBehaviour
         transform.localPosition = new Vector3(255, Random.Range(-150f, 120f), 0);
         transform.localScale = new Vector3(0.7f, 0.7f, 0.7f);
         GetComponent<Button>().onClick.AddListener(Say);
-        GetComponent<Rigidbody>().velocity = new Vector3((float)Random.Range(-2, 0), 0, 0);
+        GetComponent<Rigidbody>().velocity = new Vector3(Random.Range(-2, 0), 0, 0);
         Invoke("Kill", 15f);
     }
 

@@ -9,20 +9,20 @@ public class Stereo : MonoBehaviour
 {
 
     public List<AudioClip> Music = new List<AudioClip>();
-    private AudioSource a;
+    private AudioSource AS;
 
     // Use this for initialization
     void Start()
     {
-        a = Camera.main.GetComponent<AudioSource>();
+        AS = Camera.main.GetComponent<AudioSource>();
     }
 
     public void OnPlay(int i)
     {
 
-        a.Stop();
-        a.clip = Music[i];
-        a.Play();
+        AS.Stop();
+        AS.clip = Music[i];
+        AS.Play();
 
         Destroy(gameObject);
         OvalOfficeController.OOC.ToggleIsClickable();

@@ -25,13 +25,13 @@ public class conference : MonoBehaviour
     public GameObject EndSpeech;
     public GameObject Archives;
     public GameObject room;
-    private AudioSource a;
+    private AudioSource AS;
 
     // Use this for initialization
     void Start()
     {
-        a = Camera.main.GetComponent<AudioSource>() as AudioSource;
-        a.Pause();
+        AS = Camera.main.GetComponent<AudioSource>();
+        AS.Pause();
         InvokeRepeating("ProduceText", 0f, 0.5f);
         // Kept in Handle so that the second FinishSpeech press can show this object again.
         Handle = GameObject.FindGameObjectWithTag("Active");
@@ -99,7 +99,7 @@ public class conference : MonoBehaviour
             Destroy(gameObject);
             AdsController._AdsController.ShowInterstitial();
             Handle.SetActive(true);
-            a.Play();
+            AS.Play();
         }
 
     }
